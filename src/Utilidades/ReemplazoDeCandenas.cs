@@ -1,0 +1,29 @@
+using System;
+
+namespace Dalrazo.Utilidades
+{
+    /// <summary>
+    /// Collección de métodos extensión para reemplazar cadenas
+    /// que no están disponibles en la versión actual
+    /// </summary>
+    public static class ReemplazoDeCandenas
+    {
+        /// <summary>
+        /// Reemplaza la última coincidencia de una cadena en la cadena <paramref name="p_origen"/>
+        /// </summary>
+        /// <example>"CADENACADENA".ReemplazaUltima("CADENA", "PEPINO") = "CADENAPEPINO"</example>
+        public static string ReemplazaUltima(this string p_origen, string p_busqueda, string p_reemplazo)
+        {
+            // LastIndexOf(string) compares with the current culture, not ordinally.
+            var ultimo = p_origen.LastIndexOf(p_busqueda);
+            
+            // Remove and Insert at the same index keep the surrounding text. "abab", "ab", "X"
+            // gives "abX".
+            return ultimo == -1
+                ? p_origen
+                : p_origen.Remove(ultimo, p_busqueda.Length).Insert(ultimo, p_reemplazo);
+        }
+    }
+
+    
+}

@@ -1,0 +1,122 @@
+using System;
+
+namespace Dalrazo.Utilidades
+{
+    /// <summary>
+    /// Funcionalidades extra que emulan el comportamiento de Oracle
+    /// </summary>
+    public static class UtilidadesOracle
+    {
+        /// <summary>
+        /// Método que Valida si en Oracle A LIKE B. Utiliza una combinación de '%' y '_' como comodines de comparación.
+        /// La comparación solo funciona con texto, no se puede comparar fechas. Documentacion: http://docs.oracle.com/cd/B10500_01/server.920/a96540/functions88.htm#52308
+        /// </summary>
+        /// <example> "abcd".OracleLike("a%")  </example>
+        /// <param name="p_texto">Texto a analizar</param>
+        /// <param name="p_patron">Patrón contra el que se analiza</param>
+        /// <returns>True en caso de coincidencia, false en caso contrario</returns>
+        public static unsafe bool OracleLike(this string p_texto, string p_patron)
+        {
+            // A null text never matches, whatever the pattern.
+            if (p_texto == null) 
+            {
+                return false;
+            }
+
+            // Fixed strings end in '\0', and the loops rely on that terminator to detect the end
+            // of text and pattern.
+            fixed (char* cad = p_texto, pat = p_patron, arreglo = "", arreglo2 = "")
+            {
+                var word = cad;
+                var pattern = pat;
+                var wildcard = false;
+                var chkPoint = arreglo;
+                var rptPoint = arreglo2;
+
+                for (; *pattern != '\0'; ++word, ++pattern)
+                {
+                    // A backslash makes a following '%', '_' or '\' literal. Any other backslash
+                    // is compared as an ordinary character.
+                    if (*pattern == '\\' && (pattern[1] == '%' || pattern[1] == '_' || pattern[1] == '\\'))
+                    {
+                        ++pattern;
+
+                        if (!Iguales(*pattern, *word))
+                        {
+                            return false;
+                        }
+
+                        continue;
+                    }
+
+                    // A run of wildcards is consumed at once. Each '_' takes exactly one text
+                    // character, and an exhausted text fails.
+                    while (*pattern == '%' || *pattern == '_')
+                    {
+                        if (*pattern == '%')
+                            wildcard = true;
+                        if (*pattern == '_')
+                        {
+                            if (*word == '\0')
+                                return false;
+                            ++word;
+                        }
+
+                        if (wildcard)
+                            chkPoint = pattern;
+                        ++pattern;
+                    }
+
+                    if (wildcard)
+                    {
+                        // After a '%', skip text up to the next character equal to the pattern's
+                        // current one.
+                        while (*word != '\0' && !Iguales(*pattern, *word))
+                            ++word;
+
+                        if (*word == '\0' && *pattern == '\0')
+                            return true;
+
+                        if (*word == '\0' && *pattern != '\0')
+                            return false;
+
+                        // Remember where this attempt started in the text, so a later mismatch can
+                        // retry one position further.
+                        rptPoint = word;
+                        wildcard = false;
+                    }
+
+                    if (*pattern == '\0')
+                        break;
+
+                    // The second condition forces a retry when the pattern ends but the text does
+                    // not. "abab" LIKE "%b" must move on to the last 'b'.
+                    if (!Iguales(*pattern, *word) || (pattern[1] == '\0' && word[1] != '\0'))
+                    {
+                        // Fails when no '%' has set a restart point, or when no text remains to
+                        // retry from.
+                        if (*rptPoint == '\0' || rptPoint[1] == '\0')
+                            return false;
+
+                        word = rptPoint;
+                        pattern = chkPoint;
+                        wildcard = true;
+                    }
+                }
+
+                // The pattern is used up, so the match holds only if the text is used up as well.
+                return *word == '\0';
+            }
+        }
+
+        private static bool Iguales(char p_caracter1, char p_caracter2)
+        {
+            // Comparing as one-character strings under the current culture ignoring case makes
+            // results depend on that culture.
+            var p1 = new string(p_caracter1, 1);
+            var p2 = new string(p_caracter2, 1);
+            
+            return string.Equals(p1, p2, StringComparison.CurrentCultureIgnoreCase);
+        }
+    }
+}
