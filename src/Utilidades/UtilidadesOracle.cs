@@ -35,20 +35,6 @@ namespace Dalrazo.Utilidades
 
                 for (; *pattern != '\0'; ++word, ++pattern)
                 {
-                    // A backslash makes a following '%', '_' or '\' literal. Any other backslash
-                    // is compared as an ordinary character.
-                    if (*pattern == '\\' && (pattern[1] == '%' || pattern[1] == '_' || pattern[1] == '\\'))
-                    {
-                        ++pattern;
-
-                        if (!Iguales(*pattern, *word))
-                        {
-                            return false;
-                        }
-
-                        continue;
-                    }
-
                     // A run of wildcards is consumed at once. Each '_' takes exactly one text
                     // character, and an exhausted text fails.
                     while (*pattern == '%' || *pattern == '_')
@@ -66,6 +52,12 @@ namespace Dalrazo.Utilidades
                             chkPoint = pattern;
                         ++pattern;
                     }
+
+                    // A backslash makes a following '%', '_' or '\' literal, also right after a
+                    // wildcard run, so the scan, the compare and the retry all see the escaped
+                    // character. Any other backslash is compared as an ordinary character.
+                    if (*pattern == '\\' && (pattern[1] == '%' || pattern[1] == '_' || pattern[1] == '\\'))
+                        ++pattern;
 
                     if (wildcard)
                     {
@@ -86,12 +78,13 @@ namespace Dalrazo.Utilidades
                         wildcard = false;
                     }
 
-                    if (*pattern == '\0')
+                    if (*pattern == '\0' && *word == '\0')
                         break;
 
-                    // The second condition forces a retry when the pattern ends but the text does
-                    // not. "abab" LIKE "%b" must move on to the last 'b'.
-                    if (!Iguales(*pattern, *word) || (pattern[1] == '\0' && word[1] != '\0'))
+                    // A pattern used up before the text, as by a closing '_' run, retries too. The
+                    // last condition forces a retry when the pattern ends but the text does not.
+                    // "abab" LIKE "%b" must move on to the last 'b'.
+                    if (*pattern == '\0' || !Iguales(*pattern, *word) || (pattern[1] == '\0' && word[1] != '\0'))
                     {
                         // Fails when no '%' has set a restart point, or when no text remains to
                         // retry from.
