@@ -104,12 +104,12 @@ namespace Dalrazo.Utilidades
 
         private static bool Iguales(char p_caracter1, char p_caracter2)
         {
-            // Comparing as one-character strings under the current culture ignoring case makes
-            // results depend on that culture.
+            // Compared ordinally ignoring case: under a culture, a character that the culture
+            // ignores would equal the '\0' terminator.
             var p1 = new string(p_caracter1, 1);
             var p2 = new string(p_caracter2, 1);
             
-            return string.Equals(p1, p2, StringComparison.CurrentCultureIgnoreCase);
+            return string.Equals(p1, p2, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
