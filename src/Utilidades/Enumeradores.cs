@@ -24,7 +24,8 @@ namespace Dalrazo.Utilidades
         
             // Concat keeps order, so an EnumMember value wins over an XmlEnum name. With
             // [EnumMember(Value = "a")] and [XmlEnum("b")] this returns "a". An EnumMember without
-            // Value yields null first, so the declared name is returned.
+            // Value yields null, which is skipped, so the XmlEnum name or else the declared name
+            // is returned.
             var attrs =
                 memInfo.GetCustomAttributes(typeof(EnumMemberAttribute), false).Cast<EnumMemberAttribute>()
                     .Select(p_enumMember => p_enumMember.Value!)
@@ -33,7 +34,7 @@ namespace Dalrazo.Utilidades
                         .Select(p_enumMember => p_enumMember.Name!));
 
             // With neither attribute present, the declared member name is the serialized value.
-            return attrs.FirstOrDefault() ?? name!;
+            return attrs.FirstOrDefault(p_atributo => p_atributo != null) ?? name!;
         }
 
         /// <summary>
