@@ -14,8 +14,8 @@ namespace Dalrazo.Utilidades
         /// <example>"CADENACADENA".ReemplazaUltima("CADENA", "PEPINO") = "CADENAPEPINO"</example>
         public static string ReemplazaUltima(this string p_origen, string p_busqueda, string p_reemplazo)
         {
-            // LastIndexOf(string) compares with the current culture, not ordinally.
-            var ultimo = p_origen.LastIndexOf(p_busqueda);
+            // An ordinal search, so the match is exactly p_busqueda.Length characters long.
+            var ultimo = p_origen.LastIndexOf(p_busqueda, StringComparison.Ordinal);
             
             // Remove and Insert at the same index keep the surrounding text. "abab", "ab", "X"
             // gives "abX".
