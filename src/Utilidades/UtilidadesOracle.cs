@@ -78,13 +78,14 @@ namespace Dalrazo.Utilidades
                         wildcard = false;
                     }
 
+                    // A pattern used up before the text, as by a closing '_' run, fails the compare
+                    // below and retries.
                     if (*pattern == '\0' && *word == '\0')
                         break;
 
-                    // A pattern used up before the text, as by a closing '_' run, retries too. The
-                    // last condition forces a retry when the pattern ends but the text does not.
-                    // "abab" LIKE "%b" must move on to the last 'b'.
-                    if (*pattern == '\0' || !Iguales(*pattern, *word) || (pattern[1] == '\0' && word[1] != '\0'))
+                    // The second condition forces a retry when the pattern ends but the text does
+                    // not. "abab" LIKE "%b" must move on to the last 'b'.
+                    if (!Iguales(*pattern, *word) || (pattern[1] == '\0' && word[1] != '\0'))
                     {
                         // Fails when no '%' has set a restart point, or when no text remains to
                         // retry from.
