@@ -31,7 +31,7 @@ namespace Dalrazo.Utilidades
                     .Select(p_enumMember => p_enumMember.Value!)
                     .Concat(memInfo
                         .GetCustomAttributes(typeof(XmlEnumAttribute), false).Cast<XmlEnumAttribute>()
-                        .Select(p_enumMember => p_enumMember.Name!));
+                        .Select(p_xmlEnum => p_xmlEnum.Name!));
 
             // With neither attribute present, the declared member name is the serialized value.
             return attrs.FirstOrDefault(p_atributo => p_atributo != null) ?? name!;
@@ -138,11 +138,11 @@ namespace Dalrazo.Utilidades
         public static object MapeaEnum(this string p_valor, Type p_tipo)
         {
             // The returned object is a boxed value of p_tipo, not of the caller's static type.
-            foreach (var yoEnumLoPrometo in Enum.GetValues(p_tipo).Cast<Enum>())
+            foreach (var valorEnum in Enum.GetValues(p_tipo).Cast<Enum>())
             {
-                if (yoEnumLoPrometo.ValorEnum() == p_valor)
+                if (valorEnum.ValorEnum() == p_valor)
                 {
-                    return yoEnumLoPrometo;
+                    return valorEnum;
                 }
             }
             
