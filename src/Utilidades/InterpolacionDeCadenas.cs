@@ -25,7 +25,7 @@ namespace Dalrazo.Utilidades
             var propiedades = p_valores.GetType().GetProperties();
             
             return p_cadena.Interpola(
-                    propiedades!.Select(p => (p.Name, p.GetValue(p_valores)))!
+                    propiedades.Select(p => (p.Name, p.GetValue(p_valores)))
                     );
         }
         
@@ -103,10 +103,7 @@ namespace Dalrazo.Utilidades
             }
 
             // p_valores is enumerated once per string, so a lazy source is evaluated twice.
-            var resultado1 = Interpola(p_cadena1);
-            var resultado2 = Interpola(p_cadena2);
-
-            return (resultado1, resultado2);
+            return (Interpola(p_cadena1), Interpola(p_cadena2));
         }
     }
 }
