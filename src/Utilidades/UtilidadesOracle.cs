@@ -25,13 +25,13 @@ namespace Dalrazo.Utilidades
 
             // Fixed strings end in '\0', and the loops rely on that terminator to detect the end
             // of text and pattern.
-            fixed (char* cad = p_texto, pat = p_patron, arreglo = "", arreglo2 = "")
+            fixed (char* cad = p_texto, pat = p_patron, chkVacio = "", rptVacio = "")
             {
                 var word = cad;
                 var pattern = pat;
                 var wildcard = false;
-                var chkPoint = arreglo;
-                var rptPoint = arreglo2;
+                var chkPoint = chkVacio;
+                var rptPoint = rptVacio;
 
                 for (; *pattern != '\0'; ++word, ++pattern)
                 {
@@ -107,10 +107,7 @@ namespace Dalrazo.Utilidades
         {
             // Compared ordinally ignoring case: under a culture, a character that the culture
             // ignores would equal the '\0' terminator.
-            var p1 = new string(p_caracter1, 1);
-            var p2 = new string(p_caracter2, 1);
-            
-            return string.Equals(p1, p2, StringComparison.OrdinalIgnoreCase);
+            return string.Equals(new string(p_caracter1, 1), new string(p_caracter2, 1), StringComparison.OrdinalIgnoreCase);
         }
     }
 }
