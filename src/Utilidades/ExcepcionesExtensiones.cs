@@ -13,11 +13,11 @@ public static class ExcepcionesExtensiones
         var traza = ">>> EXCEPCION\n>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>";
 
         // Only InnerException is followed, so an AggregateException lists one inner.
-        for (var i = p_excepcion; i != null; i = i.InnerException)
+        for (var excepcion = p_excepcion; excepcion != null; excepcion = excepcion.InnerException)
         {
-            traza += "\n    TIPO: " + i.GetType().Name
-                     + "\n    MENSAJE: " + i.Message
-                     + "\n    STACKTRACE: " + i.StackTrace
+            traza += "\n    TIPO: " + excepcion.GetType().Name
+                     + "\n    MENSAJE: " + excepcion.Message
+                     + "\n    STACKTRACE: " + excepcion.StackTrace
                      + "\n>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>";
         }
 
